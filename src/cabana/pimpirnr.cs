@@ -208,4 +208,57 @@ namespace GeneXus.Programs {
 		private decimal aP4_AcuIRNR ;
 	}
 
+	public class pimpirnr__default : DataStoreHelperBase, IDataStoreHelper
+	{
+		public ICursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new Cursor[] {
+			new ForEachCursor(def[0])
+			};
+		}
+
+		private static CursorDef[] def;
+		private void cursorDefinitions( )
+		{
+			if ( def == null )
+			{
+				 Object[] prmP002A2;
+				 prmP002A2 = new Object[] {
+				new ParDef("@AV11FunId",GXType.Int32,9,0) ,
+				new ParDef("@AV8FecIni",GXType.Date,8,0) ,
+				new ParDef("@AV9FecFin",GXType.Date,8,0)
+				} ;
+				def= new CursorDef[] {
+					new CursorDef("P002A2", "SELECT T1.[TLId], T1.[HConId], T2.[TLAdelanto], T1.[HPLFch], T1.[FunId], T3.[HAporId], T3.[HConPorGra], T1.[HMovImp], T1.[HCorLiq], T1.[HCorLin] FROM (([HisLinea] T1 WITH (NOLOCK) INNER JOIN [TipoLiq] T2 WITH (NOLOCK) ON T2.[TLId] = T1.[TLId]) INNER JOIN [HisConcep] T3 WITH (NOLOCK) ON T3.[HConId] = T1.[HConId]) WHERE (T1.[FunId] = @AV11FunId) AND (T1.[HPLFch] >= @AV8FecIni) AND (T1.[HPLFch] <= @AV9FecFin) ORDER BY T1.[FunId], T1.[HPLFch] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP002A2,100, GxCacheFrequency.OFF ,false,false )
+				};
+			}
+		}
+
+		public void getResults( int cursor ,
+								IFieldGetter rslt ,
+								Object[] buf )
+		{
+			switch ( cursor )
+			{
+					case 0 :
+						((string[]) buf[0])[0] = rslt.getString(1, 3);
+						((short[]) buf[1])[0] = rslt.getShort(2);
+						((string[]) buf[2])[0] = rslt.getString(3, 1);
+						((bool[]) buf[3])[0] = rslt.wasNull(3);
+						((DateTime[]) buf[4])[0] = rslt.getGXDate(4);
+						((int[]) buf[5])[0] = rslt.getInt(5);
+						((short[]) buf[6])[0] = rslt.getShort(6);
+						((bool[]) buf[7])[0] = rslt.wasNull(6);
+						((decimal[]) buf[8])[0] = rslt.getDecimal(7);
+						((bool[]) buf[9])[0] = rslt.wasNull(7);
+						((decimal[]) buf[10])[0] = rslt.getDecimal(8);
+						((int[]) buf[11])[0] = rslt.getInt(9);
+						((short[]) buf[12])[0] = rslt.getShort(10);
+						return;
+			}
+		}
+
+	}
+
 }

@@ -213,7 +213,7 @@ namespace GeneXus.Programs
          }
          if ( String.IsNullOrEmpty(StringUtil.RTrim( AV20letras)) )
          {
-            AV20letras += "cero";
+            AV20letras += "cero ";
          }
          if ( AV17ImpCente > 0 )
          {
