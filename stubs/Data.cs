@@ -225,15 +225,17 @@ namespace GeneXus.Data.NTier
 				ParDef par = (ParDef)c.Def.Parameters[i];
 				DbParameter p = c.Command.CreateParameter();
 				p.ParameterName = par.Name;
-				p.Value = parms[i];
+				object value = parms[i];
 				if ( par.Type == GXType.Char || par.Type == GXType.NChar )
 				{
-					p.Value = ((string)parms[i]).TrimEnd(' ');
+					value = ((string)value).TrimEnd(' ');
 				}
 				else if ( par.Type == GXType.Date )
 				{
-					p.Value = ((DateTime)parms[i]).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+					value = ((DateTime)value).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 				}
+				/* Set once: a DateTime set first would keep the parameter's type. */
+				p.Value = value;
 				c.Command.Parameters.Add(p);
 			}
 			c.Reader = c.Command.ExecuteReader();
