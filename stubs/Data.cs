@@ -5,6 +5,7 @@ using System;
 using System.Data.Common;
 using System.Globalization;
 using GeneXus.Application;
+using GeneXus.Utils;
 using Mono.Data.Sqlite;
 namespace GeneXus.Data.NTier
 {
@@ -200,14 +201,14 @@ namespace GeneXus.Data.NTier
 		private readonly IGxContext context ;
 		private readonly IDataStoreHelper helper ;
 		private readonly Object[][] buffers ;
-		private readonly ICursor[] cursors ;
+		private readonly Cursor[] cursors ;
 
 		public DataStoreProvider( IGxContext context, IDataStoreHelper helper, Object[][] buffers )
 		{
 			this.context = context;
 			this.helper = helper;
 			this.buffers = buffers;
-			cursors = helper.getCursors();
+			cursors = (Cursor[])helper.getCursors();
 		}
 
 		public void execute( int cursor )
@@ -217,7 +218,7 @@ namespace GeneXus.Data.NTier
 
 		public void execute( int cursor, Object[] parms )
 		{
-			Cursor c = (Cursor)cursors[cursor];
+			Cursor c = cursors[cursor];
 			c.Command = context.GetDataStore("Default").Connection.CreateCommand();
 			c.Command.CommandText = c.Def.Statement.Replace(" WITH (NOLOCK)", "");
 			for ( int i = 0; i < parms.Length; i++ )
@@ -228,7 +229,7 @@ namespace GeneXus.Data.NTier
 				object value = parms[i];
 				if ( par.Type == GXType.Char || par.Type == GXType.NChar )
 				{
-					value = ((string)value).TrimEnd(' ');
+					value = StringUtil.RTrim((string)value);
 				}
 				else if ( par.Type == GXType.Date )
 				{
@@ -244,7 +245,7 @@ namespace GeneXus.Data.NTier
 
 		public void readNext( int cursor )
 		{
-			Cursor c = (Cursor)cursors[cursor];
+			Cursor c = cursors[cursor];
 			c.Status = 101;
 			if ( c.Reader.Read() )
 			{
@@ -255,12 +256,12 @@ namespace GeneXus.Data.NTier
 
 		public int getStatus( int cursor )
 		{
-			return ((Cursor)cursors[cursor]).Status;
+			return cursors[cursor].Status;
 		}
 
 		public void close( int cursor )
 		{
-			Cursor c = (Cursor)cursors[cursor];
+			Cursor c = cursors[cursor];
 			c.Reader.Dispose();
 			c.Command.Dispose();
 		}
