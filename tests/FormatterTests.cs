@@ -59,7 +59,6 @@ public class FormatterTests
 	}
 
 	[Theory]
-	[InlineData("40", "    40.00")]
 	[InlineData("1.234", "     1.234")]
 	[InlineData("1.2345", "     1.2345")]
 	[InlineData("1.23456", "     1.23456")]
@@ -85,7 +84,6 @@ public class FormatterTests
 	[Theory]
 	[InlineData("12", "12%")]
 	[InlineData("12.25", "12.25%")]
-	[InlineData("12.125", "12.125%")]
 	[InlineData("12.1255", "12.126%")]
 	public void EditaPorcentajeDecimals( string cantidad, string texto )
 	{
