@@ -44,6 +44,12 @@ public class TaxableTests : DatabaseTest
 		Assert.Equal(4, Array.FindAll(montep, r => r[0] == 1).Length + Array.FindAll(irpf, r => r[0] == 1).Length + Array.FindAll(irnr, r => r[0] == 1).Length);
 	}
 
+	[Fact]
+	public void AporImponiblesFunctionFormReturnsTheIrnrTable()
+	{
+		Assert.Equal(new decimal[] {1, 50}, new papoimponibles().executeUdp(ref montep, ref irpf)[12]);
+	}
+
 	private decimal ImpIrnr( int funId, DateTime desde, DateTime hasta )
 	{
 		new papoimponibles().execute(ref montep, ref irpf, ref irnr);

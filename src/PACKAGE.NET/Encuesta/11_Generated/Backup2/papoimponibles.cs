@@ -57,6 +57,13 @@ namespace GeneXus.Programs
       public decimal[][] executeUdp( ref decimal[][] aP0_ImponMontep ,
                                      ref decimal[][] aP1_ImponIRPF )
       {
+         aP2_ImponIRNR = new decimal [99][] ;
+         GX_I = 1;
+         while ( GX_I <= 99 )
+         {
+            aP2_ImponIRNR[GX_I-1] = new decimal [2] ;
+            GX_I = (int)(GX_I+1);
+         }
          execute(ref aP0_ImponMontep, ref aP1_ImponIRPF, ref aP2_ImponIRNR);
          return AV10ImponIRNR ;
       }
