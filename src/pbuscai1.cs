@@ -260,7 +260,7 @@ namespace GeneXus.Programs
 				}
 				AV10TxtImpAux = AV10TxtImpAux + ":";
 				/* Exiting from a For First loop. */
-				if (true) break;
+				break;
 			}
 			pr_default.close(0);
 			cleanup();

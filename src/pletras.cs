@@ -159,7 +159,7 @@ namespace GeneXus.Programs
                if ( returnInSub )
                {
                   cleanup();
-                  if (true) return;
+                  return;
                }
             }
             AV20letras += "mil ";
@@ -171,7 +171,7 @@ namespace GeneXus.Programs
             if ( returnInSub )
             {
                cleanup();
-               if (true) return;
+               return;
             }
          }
          if ( ( AV14ImpMillon == 1 ) && ( AV13ImpMilMill == 0 ) )
@@ -194,7 +194,7 @@ namespace GeneXus.Programs
                if ( returnInSub )
                {
                   cleanup();
-                  if (true) return;
+                  return;
                }
             }
             AV20letras += "mil ";
@@ -208,7 +208,7 @@ namespace GeneXus.Programs
             if ( returnInSub )
             {
                cleanup();
-               if (true) return;
+               return;
             }
          }
          if ( String.IsNullOrEmpty(StringUtil.RTrim( AV20letras)) )

@@ -125,7 +125,7 @@ namespace GeneXus.Programs
             AV9ValorNum = A15ParValorNu;
             AV10ValorFec = A14ParValorFe;
             /* Exiting from a For First loop. */
-            if (true) break;
+            break;
          }
          pr_default.close(0);
          cleanup();

@@ -99,7 +99,7 @@ namespace GeneXus.Programs
          {
             A15ParValorNu = P000N2_A15ParValorNu[0];
             AV8ParValNum4 = (short)(A15ParValorNu);
-            if (true) break;
+            break;
          }
          pr_default.close(0);
          cleanup();

@@ -107,7 +107,7 @@ namespace GeneXus.Programs
             A15ParValorNu = P000O2_A15ParValorNu[0];
             AV8ParValNum4 = (int)(A15ParValorNu);
             /* Exiting from a For First loop. */
-            if (true) break;
+            break;
          }
          pr_default.close(0);
          cleanup();
