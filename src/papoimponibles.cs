@@ -62,7 +62,7 @@ namespace GeneXus.Programs
          while ( GX_I <= 99 )
          {
             aP2_ImponIRNR[GX_I-1] = new decimal [2] ;
-            GX_I = (int)(GX_I+1);
+            GX_I = GX_I+1;
          }
          execute(ref aP0_ImponMontep, ref aP1_ImponIRPF, ref aP2_ImponIRNR);
          return AV10ImponIRNR ;
@@ -107,9 +107,9 @@ namespace GeneXus.Programs
             while ( GX_J <= 2 )
             {
                AV9ImponIRPF[GX_I-1][GX_J-1] = 0;
-               GX_J = (int)(GX_J+1);
+               GX_J = GX_J+1;
             }
-            GX_I = (int)(GX_I+1);
+            GX_I = GX_I+1;
          }
          GX_I = 1;
          while ( GX_I <= 99 )
@@ -118,9 +118,9 @@ namespace GeneXus.Programs
             while ( GX_J <= 2 )
             {
                AV8ImponMontep[GX_I-1][GX_J-1] = 0;
-               GX_J = (int)(GX_J+1);
+               GX_J = GX_J+1;
             }
-            GX_I = (int)(GX_I+1);
+            GX_I = GX_I+1;
          }
          GX_I = 1;
          while ( GX_I <= 99 )
@@ -129,9 +129,9 @@ namespace GeneXus.Programs
             while ( GX_J <= 2 )
             {
                AV10ImponIRNR[GX_I-1][GX_J-1] = 0;
-               GX_J = (int)(GX_J+1);
+               GX_J = GX_J+1;
             }
-            GX_I = (int)(GX_I+1);
+            GX_I = GX_I+1;
          }
          /* Using cursor P00152 */
          pr_default.execute(0);

@@ -128,7 +128,7 @@ namespace GeneXus.Programs
 				n144FunImp12 = P005E2_n144FunImp12[0] ;
 				if ( StringUtil.StrCmp(AV9Remun, "FunImp1") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A133FunImp1 )
+					if ( 0 != A133FunImp1 )
 					{
 						GXt_char1 = "funciona";
 						GXt_char2 = "Imp1";
@@ -139,7 +139,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp2") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A134FunImp2 )
+					if ( 0 != A134FunImp2 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp2";
@@ -150,7 +150,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp3") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A135FunImp3 )
+					if ( 0 != A135FunImp3 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp3";
@@ -161,7 +161,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp4") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A136FunImp4 )
+					if ( 0 != A136FunImp4 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp4";
@@ -172,7 +172,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp5") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A137FunImp5 )
+					if ( 0 != A137FunImp5 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp5";
@@ -183,7 +183,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp6") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A138FunImp6 )
+					if ( 0 != A138FunImp6 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp6";
@@ -194,7 +194,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp7") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A139FunImp7 )
+					if ( 0 != A139FunImp7 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp7";
@@ -205,7 +205,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp8") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A140FunImp8 )
+					if ( 0 != A140FunImp8 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp8";
@@ -216,7 +216,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp9") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A141FunImp9 )
+					if ( 0 != A141FunImp9 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp9";
@@ -227,7 +227,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp10") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A142FunImp10 )
+					if ( 0 != A142FunImp10 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp10";
@@ -238,7 +238,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp11") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A143FunImp11 )
+					if ( 0 != A143FunImp11 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp11";
@@ -249,7 +249,7 @@ namespace GeneXus.Programs
 				}
 				else if ( StringUtil.StrCmp(AV9Remun, "FunImp12") == 0 )
 				{
-					if ( Convert.ToDecimal(0) != A144FunImp12 )
+					if ( 0 != A144FunImp12 )
 					{
 						GXt_char2 = "funciona";
 						GXt_char1 = "Imp12";

@@ -57,7 +57,7 @@ namespace GeneXus.Programs {
          objpdtocaaaammdd.AV9aaaammdd = aP1_aaaammdd;
          objpdtocaaaammdd.context.SetSubmitInitialConfig(context);
          objpdtocaaaammdd.initialize();
-         ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback(executePrivateCatch)),(object)(objpdtocaaaammdd));
+         ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback(executePrivateCatch)),objpdtocaaaammdd);
          aP0_fecha=this.AV8fecha;
          aP1_aaaammdd=this.AV9aaaammdd;
       }
@@ -83,7 +83,7 @@ namespace GeneXus.Programs {
          }
          else
          {
-            AV9aaaammdd = StringUtil.Str( (decimal)(DateTimeUtil.Year( AV8fecha)), 4, 0) + StringUtil.Substring( context.localUtil.DToC( AV8fecha, 2, "/"), 4, 2) + StringUtil.Substring( context.localUtil.DToC( AV8fecha, 2, "/"), 1, 2);
+            AV9aaaammdd = StringUtil.Str( DateTimeUtil.Year( AV8fecha), 4, 0) + StringUtil.Substring( context.localUtil.DToC( AV8fecha, 2, "/"), 4, 2) + StringUtil.Substring( context.localUtil.DToC( AV8fecha, 2, "/"), 1, 2);
          }
          cleanup();
       }

@@ -57,7 +57,7 @@ namespace GeneXus.Programs {
          objpeditacotizacion.AV9PlCotiAux = aP1_PlCotiAux;
          objpeditacotizacion.context.SetSubmitInitialConfig(context);
          objpeditacotizacion.initialize();
-         ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback(executePrivateCatch)),(object)(objpeditacotizacion));
+         ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback(executePrivateCatch)),objpeditacotizacion);
          aP0_HLCoti=this.AV8HLCoti;
          aP1_PlCotiAux=this.AV9PlCotiAux;
       }

@@ -112,9 +112,9 @@ namespace GeneXus.Programs {
 				n590HConPorGra = P002A2_n590HConPorGra[0];
 				if ( A594HAporId > 0 )
 				{
-					if ( AV12ImponIRNR[A594HAporId-1][0] == Convert.ToDecimal(1) )
+					if ( AV12ImponIRNR[A594HAporId-1][0] == 1 )
 					{
-						AV10AcuIRNR = (decimal)(AV10AcuIRNR+NumberUtil.Round( A577HMovImp*A590HConPorGra/ (decimal)(100)*(AV12ImponIRNR[A594HAporId-1][1]/ (decimal)(100)), 2));
+						AV10AcuIRNR = AV10AcuIRNR+NumberUtil.Round( A577HMovImp*A590HConPorGra/ 100*(AV12ImponIRNR[A594HAporId-1][1]/ 100), 2);
 					}
 				}
 				pr_default.readNext(0);

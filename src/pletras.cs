@@ -77,25 +77,25 @@ namespace GeneXus.Programs
          while ( GX_I <= 9 )
          {
             AV8Centenas[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          GX_I = 1;
          while ( GX_I <= 20 )
          {
             AV9DecenasA[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          GX_I = 1;
          while ( GX_I <= 7 )
          {
             AV10DecenasB[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          GX_I = 1;
          while ( GX_I <= 9 )
          {
             AV11Unidades[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          AV20letras = "";
          AV8Centenas[0] = "ciento ";
@@ -217,7 +217,7 @@ namespace GeneXus.Programs
          }
          if ( AV17ImpCente > 0 )
          {
-            AV20letras = AV20letras + "con " + StringUtil.Str( (decimal)(AV17ImpCente), 2, 0) + "/100";
+            AV20letras = AV20letras + "con " + StringUtil.Str( AV17ImpCente, 2, 0) + "/100";
          }
          AV20letras = StringUtil.Trim( AV20letras) + ".";
          cleanup();
@@ -233,30 +233,30 @@ namespace GeneXus.Programs
          }
          if ( AV18tresillo > 100 )
          {
-            AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 1, 1), "."));
+            AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 1, 1), "."));
             AV20letras += AV8Centenas[AV19indice-1];
          }
          if ( ! (AV18tresillo==100) )
          {
-            if ( ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 2, 2), ".") >= Convert.ToDecimal(10) ) && ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 2, 2), ".") <= Convert.ToDecimal(29) ) )
+            if ( ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 2, 2), ".") >= 10 ) && ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 2, 2), ".") <= 29 ) )
             {
-               AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 2, 2), ".")-9);
+               AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 2, 2), ".")-9);
                AV20letras += AV9DecenasA[AV19indice-1];
             }
             else
             {
-               if ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 2, 2), ".") >= Convert.ToDecimal(30) )
+               if ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 2, 2), ".") >= 30 )
                {
-                  AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 2, 1), ".")-2);
+                  AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 2, 1), ".")-2);
                   AV20letras += AV10DecenasB[AV19indice-1];
                }
-               if ( ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 3, 1), ".") > Convert.ToDecimal(0) ) && ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 2, 1), ".") != Convert.ToDecimal(0) ) )
+               if ( ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 3, 1), ".") > 0 ) && ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 2, 1), ".") != 0 ) )
                {
                   AV20letras += "y ";
                }
-               if ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 3, 1), ".") > Convert.ToDecimal(0) )
+               if ( NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 3, 1), ".") > 0 )
                {
-                  AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( (decimal)(AV18tresillo), 3, 0), 3, 1), "."));
+                  AV19indice = (short)(NumberUtil.Val( StringUtil.Substring( StringUtil.Str( AV18tresillo, 3, 0), 3, 1), "."));
                   AV20letras += AV11Unidades[AV19indice-1];
                }
             }
@@ -284,28 +284,28 @@ namespace GeneXus.Programs
          while ( GX_I <= 9 )
          {
             AV8Centenas[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          AV9DecenasA = new string [20] ;
          GX_I = 1;
          while ( GX_I <= 20 )
          {
             AV9DecenasA[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          AV10DecenasB = new string [7] ;
          GX_I = 1;
          while ( GX_I <= 7 )
          {
             AV10DecenasB[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          AV11Unidades = new string [9] ;
          GX_I = 1;
          while ( GX_I <= 9 )
          {
             AV11Unidades[GX_I-1] = "";
-            GX_I = (int)(GX_I+1) ;
+            GX_I = GX_I+1 ;
          }
          context.Gx_err = 0;
       }

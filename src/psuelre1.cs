@@ -126,7 +126,7 @@ namespace GeneXus.Programs
 			{
 				new pbuscai1(context ).execute(  AV14LFunId,  AV18FunAl,  AV15Remun1, out  AV17TxtImpAux, out  AV13ImpAux) ;
 			}
-			if ( AV13ImpAux == Convert.ToDecimal(0) )
+			if ( AV13ImpAux == 0 )
 			{
 				AV17TxtImpAux = "";
 				if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV16Remun2)) )
@@ -134,7 +134,7 @@ namespace GeneXus.Programs
 					new pbuscai1(context ).execute(  AV14LFunId,  AV18FunAl,  AV16Remun2, out  AV17TxtImpAux, out  AV13ImpAux) ;
 				}
 			}
-			if ( AV13ImpAux == Convert.ToDecimal(0) )
+			if ( AV13ImpAux == 0 )
 			{
 				AV17TxtImpAux = "";
 				AV8BasDesc = "";
@@ -143,12 +143,12 @@ namespace GeneXus.Programs
 				{
 					new pbuscabasico(context ).execute(  AV9BasId1,  AV12FunCarId, out  AV8BasDesc, out  AV11BasImp) ;
 				}
-				if ( AV11BasImp != Convert.ToDecimal(0) )
+				if ( AV11BasImp != 0 )
 				{
 					AV17TxtImpAux = StringUtil.Substring( AV8BasDesc, 1, 20);
 					AV13ImpAux = NumberUtil.Round( AV11BasImp, 2);
 				}
-				if ( AV13ImpAux == Convert.ToDecimal(0) )
+				if ( AV13ImpAux == 0 )
 				{
 					AV17TxtImpAux = "";
 					AV8BasDesc = "";
@@ -157,7 +157,7 @@ namespace GeneXus.Programs
 					{
 						new pbuscabasico(context ).execute(  AV10BasId2,  AV12FunCarId, out  AV8BasDesc, out  AV11BasImp) ;
 					}
-					if ( AV11BasImp != Convert.ToDecimal(0) )
+					if ( AV11BasImp != 0 )
 					{
 						AV17TxtImpAux = StringUtil.Substring( AV8BasDesc, 1, 20);
 						AV13ImpAux = NumberUtil.Round( AV11BasImp, 2);
